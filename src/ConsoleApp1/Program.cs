@@ -49,7 +49,7 @@ namespace ConsoleApp1
             Console.WriteLine("Search completed. finding result");
             foreach (string s in pages )
             {
-                Console.WriteLine(Convert.ToString(s));
+                Console.WriteLine(s);
             }
             #endregion
             Console.ReadLine();
@@ -80,7 +80,7 @@ namespace ConsoleApp1
         }
         static void ExtractText(CArray obj, StringBuilder target)
         {
-            foreach (CObject o in (CSequence)obj)
+            foreach (CObject o in obj)
                 ExtractText(o, target);
         }
 
