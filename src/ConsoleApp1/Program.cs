@@ -23,8 +23,7 @@ namespace ConsoleApp1
             {
                 StringBuilder text = new StringBuilder();
 
-                int pgCount = document.PageCount;
-                if (pgCount > 0)
+                if (document.PageCount > 0)
                 {
                     int count = 1;
                     foreach (PdfPage page in document.Pages)
